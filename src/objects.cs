@@ -93,6 +93,7 @@ public class objects : MonoBehaviour {
   /// </summary>
   void OnTriggerEnter(Collider other)
   {
+    if (dead) return;  // already dead: a further contact changes nothing
     if (other.gameObject.tag == "dead")
         {
             mySound.PlayOneShot(crash, 0.8f);
@@ -102,8 +103,7 @@ public class objects : MonoBehaviour {
      
       capsule.transform.Translate(0,10,0);
       spriteRenderer.sprite = sprite4;
-      // Each new trigger contact starts another coroutine, so the scene load may be asked for more
-      // than once.
+      // Only the first contact gets here, so the fall and the scene load start once.
       StartCoroutine(MyMethod());
   }
      IEnumerator MyMethod()

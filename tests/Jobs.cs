@@ -54,6 +54,9 @@ public class Jobs {
     Assert.False(me.falling);
     Example.Run(1);
     Assert.True(me.falling);
+    Example.Hit("dead");  // a second contact while falling changes nothing
+    Assert.Single(Example.player.GetComponent<AudioSource>().played);
+    Assert.Equal(10, Example.capsule.transform.y);
     Example.Run(239);
     Assert.Equal("Main", SceneManager.loadedScene);
     Example.Run(1);

@@ -104,9 +104,9 @@ public class objects : MonoBehaviour {
       capsule.transform.Translate(0,10,0);
       spriteRenderer.sprite = sprite4;
       // Only the first contact gets here, so the fall and the scene load start once.
-      StartCoroutine(MyMethod());
+      StartCoroutine(FallAndLoadDead());
   }
-     IEnumerator MyMethod()
+     IEnumerator FallAndLoadDead()
     {
         // A 0.75 s pause shows sprite4 before the fall, then 4 s of falling (about 20 units down)
         // before the scene change.
